@@ -1,0 +1,37 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class BackgroundScript : MonoBehaviour
+{
+	public Material[] background;
+
+	public virtual void Start()
+	{
+		// Any difficulty other than 0 or 1 falls through to the third material, so background
+		// needs at least three entries.
+		if (BallController.dificulty == 0)
+		{
+			((Component)this).renderer.material = background[0];
+		}
+		else
+		{
+			if (BallController.dificulty == 1)
+			{
+				((Component)this).renderer.material = background[1];
+			}
+			else
+			{
+				((Component)this).renderer.material = background[2];
+			}
+		}
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}
