@@ -8,6 +8,7 @@ public class BackgroundScript : MonoBehaviour
 
 	public virtual void Start()
 	{
+		BallController.dificulty = PlayerPrefs.GetInt("difficulty");
 		// Any difficulty other than 0 or 1 falls through to the third material, so background
 		// needs at least three entries.
 		if (BallController.dificulty == 0)

@@ -27,8 +27,8 @@ public class BallController : MonoBehaviour
 	public virtual void Update()
 	{
 		bool flag = true;
-		// Difficulty is re-read from PlayerPrefs every frame, so other scripts see the value only
-		// after this Update has run once.
+		// Difficulty is re-read from PlayerPrefs every frame; BariersGenrate and BackgroundScript read
+		// it in their Start, which may run before this Update.
 		dificulty = PlayerPrefs.GetInt("difficulty");
 		if (!counter)
 		{

@@ -35,8 +35,9 @@ public class BariersGenrate : MonoBehaviour
 		// Bottom of the view in world units, read once; spawns are placed one unit below it so
 		// they enter from off-screen.
 		bottomborder = ((Component)Camera.main).camera.ScreenToWorldPoint(new Vector3(0f, 0f, 0f)).y;
-		// Difficulty comes from a static field set by BallController.Update, so it may still hold
-		// the previous level's value when this Start runs.
+		// Difficulty is read here from PlayerPrefs, so it is this level's even before BallController.Update
+		// has run.
+		BallController.dificulty = PlayerPrefs.GetInt("difficulty");
 		if (BallController.dificulty == 0)
 		{
 			((MonoBehaviour)this).InvokeRepeating("GenerateBarierEasy", 1f, 1.5f);
