@@ -12,6 +12,8 @@ public class ProfileScript : MonoBehaviour
 
 	private string user;
 
+	private bool wrongUserName;
+
 	public virtual void Start()
 	{
 		username = string.Empty;
@@ -41,9 +43,8 @@ public class ProfileScript : MonoBehaviour
 				}
 				else
 				{
-					// Drawn only in the frame the button is pressed, so the message shows for a
-					// single frame.
-					GUI.Label(new Rect(0f, 0f, 230f, 22f), "Wrong UserName");
+					// Stays shown from the press on, while a username is typed.
+					wrongUserName = true;
 				}
 			}
 			if (GUI.Button(new Rect(250f, 80f, 85f, 20f), "Show Profile"))
@@ -55,8 +56,12 @@ public class ProfileScript : MonoBehaviour
 				}
 				else
 				{
-					GUI.Label(new Rect(0f, 0f, 230f, 22f), "Wrong UserName");
+					wrongUserName = true;
 				}
+			}
+			if (wrongUserName)
+			{
+				GUI.Label(new Rect(0f, 0f, 230f, 22f), "Wrong UserName");
 			}
 		}
 		GUI.Label(new Rect(70f, 110f, 230f, 22f), "Input Your Details: ");
