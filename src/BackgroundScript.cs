@@ -13,17 +13,17 @@ public class BackgroundScript : MonoBehaviour
 		// needs at least three entries.
 		if (BallController.dificulty == 0)
 		{
-			((Component)this).renderer.material = background[0];
+			renderer.material = background[0];
 		}
 		else
 		{
 			if (BallController.dificulty == 1)
 			{
-				((Component)this).renderer.material = background[1];
+				renderer.material = background[1];
 			}
 			else
 			{
-				((Component)this).renderer.material = background[2];
+				renderer.material = background[2];
 			}
 		}
 	}

@@ -32,16 +32,16 @@ public class BallController : MonoBehaviour
 		dificulty = PlayerPrefs.GetInt("difficulty");
 		if (!counter)
 		{
-			if (((Component)this).transform.position.y <= 0f)
+			if (transform.position.y <= 0f)
 			{
-				((Component)this).renderer.material = material[1];
+				renderer.material = material[1];
 			}
 			else
 			{
-				((Component)this).renderer.material = material[0];
+				renderer.material = material[0];
 			}
 		}
-		((Component)this).transform.Translate(Vector3.right * Input.GetAxis("Horizontal") * 10f * Time.deltaTime);
+		transform.Translate(Vector3.right * Input.GetAxis("Horizontal") * 10f * Time.deltaTime);
 		time += Time.deltaTime;
 		if (counter == flag)
 		{
@@ -81,7 +81,7 @@ public class BallController : MonoBehaviour
 		// below still run this frame.
 		if (collision.gameObject.tag == "TopBorder")
 		{
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 			PlayerPrefs.SetInt("score", PlayerPrefs.GetInt("score") + points);
 			Application.LoadLevel(6);
 		}
@@ -97,7 +97,7 @@ public class BallController : MonoBehaviour
 			{
 				UnityEngine.Object.Destroy(collision.gameObject);
 				counter = true;
-				((Component)this).renderer.material = material[2];
+				renderer.material = material[2];
 				return;
 			}
 			// Only untagged objects are destroyed while the power-up is active; tagged ones are

@@ -12,18 +12,18 @@ public class BariersControl : MonoBehaviour
 		// Speed is stored in PlayerPrefs by the menu scripts: 100, 120 or 130 by difficulty; the
 		// force is applied once at spawn.
 		speed = PlayerPrefs.GetInt("speed");
-		((Component)((Component)this).transform).rigidbody.AddRelativeForce(Vector3.up * (float)speed);
+		transform.rigidbody.AddRelativeForce(Vector3.up * speed);
 	}
 
 	public virtual void Update()
 	{
 		// Obstacles rise and are removed once they pass y = 12, so they do not pile up above the
 		// screen.
-		if (((Component)this).transform.position.y <= 12f)
+		if (transform.position.y <= 12f)
 		{
 			return;
 		}
-		UnityEngine.Object.Destroy(((Component)this).gameObject);
+		UnityEngine.Object.Destroy(gameObject);
 	}
 
 	public virtual void Main()

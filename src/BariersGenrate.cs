@@ -34,26 +34,26 @@ public class BariersGenrate : MonoBehaviour
 	{
 		// Bottom of the view in world units, read once; spawns are placed one unit below it so
 		// they enter from off-screen.
-		bottomborder = ((Component)Camera.main).camera.ScreenToWorldPoint(new Vector3(0f, 0f, 0f)).y;
+		bottomborder = Camera.main.camera.ScreenToWorldPoint(new Vector3(0f, 0f, 0f)).y;
 		// Difficulty is read here from PlayerPrefs, so it is this level's even before BallController.Update
 		// has run.
 		BallController.dificulty = PlayerPrefs.GetInt("difficulty");
 		if (BallController.dificulty == 0)
 		{
-			((MonoBehaviour)this).InvokeRepeating("GenerateBarierEasy", 1f, 1.5f);
+			InvokeRepeating("GenerateBarierEasy", 1f, 1.5f);
 			MonoBehaviour.print("easy");
 		}
 		else
 		{
 			if (BallController.dificulty == 1)
 			{
-				((MonoBehaviour)this).InvokeRepeating("GenerateBarier", 1f, 1.2f);
+				InvokeRepeating("GenerateBarier", 1f, 1.2f);
 			}
 			else
 			{
 				if (BallController.dificulty == 2)
 				{
-					((MonoBehaviour)this).InvokeRepeating("GenerateBarierHard", 1f, 1f);
+					InvokeRepeating("GenerateBarierHard", 1f, 1f);
 				}
 			}
 		}
@@ -69,7 +69,7 @@ public class BariersGenrate : MonoBehaviour
 		int num = UnityEngine.Random.Range(1, 4);
 		if (num == 1)
 		{
-			tempbarier = (GameObject)UnityEngine.Object.Instantiate(BarierEasy1, ((Component)this).transform.position, ((Component)this).transform.rotation);
+			tempbarier = (GameObject)UnityEngine.Object.Instantiate(BarierEasy1, transform.position, transform.rotation);
 			Vector3 position = tempbarier.gameObject.transform.position;
 			// The prefab's instantiate position is overridden; only the spawner's rotation is
 			// kept.
@@ -81,7 +81,7 @@ public class BariersGenrate : MonoBehaviour
 		}
 		else if (num == 2)
 		{
-			tempbarier = (GameObject)UnityEngine.Object.Instantiate(BarierEasy2, ((Component)this).transform.position, ((Component)this).transform.rotation);
+			tempbarier = (GameObject)UnityEngine.Object.Instantiate(BarierEasy2, transform.position, transform.rotation);
 			Vector3 position = tempbarier.gameObject.transform.position;
 			position.x = -0.5f;
 			position.y = bottomborder - 1f;
@@ -90,7 +90,7 @@ public class BariersGenrate : MonoBehaviour
 		}
 		else
 		{
-			tempbarier = (GameObject)UnityEngine.Object.Instantiate(BarierEasy3, ((Component)this).transform.position, ((Component)this).transform.rotation);
+			tempbarier = (GameObject)UnityEngine.Object.Instantiate(BarierEasy3, transform.position, transform.rotation);
 			Vector3 position = tempbarier.gameObject.transform.position;
 			position.x = -0.5f;
 			position.y = bottomborder - 1f;
@@ -105,7 +105,7 @@ public class BariersGenrate : MonoBehaviour
 		MonoBehaviour.print(num);
 		if (num == 1)
 		{
-			tempbarier = (GameObject)UnityEngine.Object.Instantiate(Barier1, ((Component)this).transform.position, ((Component)this).transform.rotation);
+			tempbarier = (GameObject)UnityEngine.Object.Instantiate(Barier1, transform.position, transform.rotation);
 			Vector3 position = tempbarier.gameObject.transform.position;
 			position.x = -0.5f;
 			position.y = bottomborder - 1f;
@@ -114,7 +114,7 @@ public class BariersGenrate : MonoBehaviour
 		}
 		else if (num == 2)
 		{
-			tempbarier = (GameObject)UnityEngine.Object.Instantiate(Barier2, ((Component)this).transform.position, ((Component)this).transform.rotation);
+			tempbarier = (GameObject)UnityEngine.Object.Instantiate(Barier2, transform.position, transform.rotation);
 			Vector3 position = tempbarier.gameObject.transform.position;
 			position.x = -0.5f;
 			position.y = bottomborder - 1f;
@@ -123,7 +123,7 @@ public class BariersGenrate : MonoBehaviour
 		}
 		else
 		{
-			tempbarier = (GameObject)UnityEngine.Object.Instantiate(Barier3, ((Component)this).transform.position, ((Component)this).transform.rotation);
+			tempbarier = (GameObject)UnityEngine.Object.Instantiate(Barier3, transform.position, transform.rotation);
 			Vector3 position = tempbarier.gameObject.transform.position;
 			position.x = -0.5f;
 			position.y = bottomborder - 1f;
@@ -138,7 +138,7 @@ public class BariersGenrate : MonoBehaviour
 		MonoBehaviour.print(num);
 		if (num == 1)
 		{
-			tempbarier = (GameObject)UnityEngine.Object.Instantiate(BarierHard1, ((Component)this).transform.position, ((Component)this).transform.rotation);
+			tempbarier = (GameObject)UnityEngine.Object.Instantiate(BarierHard1, transform.position, transform.rotation);
 			Vector3 position = tempbarier.gameObject.transform.position;
 			position.x = -0.5f;
 			position.y = bottomborder - 1f;
@@ -147,7 +147,7 @@ public class BariersGenrate : MonoBehaviour
 		}
 		else if (num == 2)
 		{
-			tempbarier = (GameObject)UnityEngine.Object.Instantiate(BarierHard2, ((Component)this).transform.position, ((Component)this).transform.rotation);
+			tempbarier = (GameObject)UnityEngine.Object.Instantiate(BarierHard2, transform.position, transform.rotation);
 			Vector3 position = tempbarier.gameObject.transform.position;
 			position.x = -0.5f;
 			position.y = bottomborder - 1f;
@@ -156,7 +156,7 @@ public class BariersGenrate : MonoBehaviour
 		}
 		else
 		{
-			tempbarier = (GameObject)UnityEngine.Object.Instantiate(BarierHard3, ((Component)this).transform.position, ((Component)this).transform.rotation);
+			tempbarier = (GameObject)UnityEngine.Object.Instantiate(BarierHard3, transform.position, transform.rotation);
 			Vector3 position = tempbarier.gameObject.transform.position;
 			position.x = -0.5f;
 			position.y = bottomborder - 1f;

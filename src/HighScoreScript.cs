@@ -23,8 +23,8 @@ public class HighScoreScript : MonoBehaviour
 		float num2 = default(float);
 		// The label is anchored to world points converted to screen space, so it follows the
 		// camera.
-		num = ((Camera)Camera.main).camera.WorldToScreenPoint(new Vector3(-3f, 0f, 0f)).x;
-		num2 = ((Camera)Camera.main).camera.WorldToScreenPoint(new Vector3(0f, -4f, 0f)).y;
+		num = Camera.main.camera.WorldToScreenPoint(new Vector3(-3f, 0f, 0f)).x;
+		num2 = Camera.main.camera.WorldToScreenPoint(new Vector3(0f, -4f, 0f)).y;
 		GUI.Label(new Rect(num, num2, 80f, 50f), "High Scores for " + PlayerPrefs.GetString("Game"));
 		int[] highscore = Highscore;
 		for (int i = 0; i < highscore.Length; i++)

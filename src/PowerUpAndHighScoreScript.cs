@@ -16,9 +16,9 @@ public class PowerUpAndHighScoreScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		leftmost = ((Camera)Camera.main).camera.ScreenToWorldPoint(new Vector3(0f, 0f, 0f)).x;
-		rightmost = ((Camera)Camera.main).camera.ScreenToWorldPoint(new Vector3(Screen.width, 0f, 0f)).x;
-		bottomborder = ((Camera)Camera.main).camera.ScreenToWorldPoint(new Vector3(0f, 0f, 0f)).y;
+		leftmost = Camera.main.camera.ScreenToWorldPoint(new Vector3(0f, 0f, 0f)).x;
+		rightmost = Camera.main.camera.ScreenToWorldPoint(new Vector3(Screen.width, 0f, 0f)).x;
+		bottomborder = Camera.main.camera.ScreenToWorldPoint(new Vector3(0f, 0f, 0f)).y;
 	}
 
 	public virtual void Update()
@@ -28,7 +28,7 @@ public class PowerUpAndHighScoreScript : MonoBehaviour
 		int num = UnityEngine.Random.Range(0, 300);
 		if (num == 1)
 		{
-			Rigidbody point = (Rigidbody)UnityEngine.Object.Instantiate(Points, ((Component)this).transform.position, ((Component)this).transform.rotation);
+			Rigidbody point = (Rigidbody)UnityEngine.Object.Instantiate(Points, transform.position, transform.rotation);
 			Vector3 position = point.gameObject.transform.position;
 			// Pickups appear at a random x across the view width at its bottom edge, z = 5.
 			position.x = UnityEngine.Random.Range(leftmost, rightmost);
@@ -43,7 +43,7 @@ public class PowerUpAndHighScoreScript : MonoBehaviour
 		num = UnityEngine.Random.Range(0, 500);
 		if (num == 20)
 		{
-			Rigidbody powerup = (Rigidbody)UnityEngine.Object.Instantiate(Powerup, ((Component)this).transform.position, ((Component)this).transform.rotation);
+			Rigidbody powerup = (Rigidbody)UnityEngine.Object.Instantiate(Powerup, transform.position, transform.rotation);
 			Vector3 position2 = powerup.gameObject.transform.position;
 			position2.x = UnityEngine.Random.Range(leftmost, rightmost);
 			position2.y = bottomborder;
