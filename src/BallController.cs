@@ -26,7 +26,6 @@ public class BallController : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Difficulty is re-read from PlayerPrefs every frame; BariersGenrate and BackgroundScript read
 		// it in their Start, which may run before this Update.
 		dificulty = PlayerPrefs.GetInt("difficulty");
@@ -43,13 +42,13 @@ public class BallController : MonoBehaviour
 		}
 		transform.Translate(Vector3.right * Input.GetAxis("Horizontal") * 10f * Time.deltaTime);
 		time += Time.deltaTime;
-		if (counter == flag)
+		if (counter)
 		{
 			timer += Time.deltaTime;
 		}
 		// The power-up lasts 60 seconds of accumulated time, then the ball returns to its
 		// height-based material.
-		if (!(timer <= 60f))
+		if (timer > 60f)
 		{
 			timer = 0f;
 			counter = false;
@@ -76,7 +75,6 @@ public class BallController : MonoBehaviour
 
 	public virtual void OnCollisionEnter(Collision collision)
 	{
-		bool flag = true;
 		// Hitting the top border ends the game via scene 6 after banking points; the tag checks
 		// below still run this frame.
 		if (collision.gameObject.tag == "TopBorder")
@@ -102,7 +100,7 @@ public class BallController : MonoBehaviour
 			}
 			// Only untagged objects are destroyed while the power-up is active; tagged ones are
 			// left alone.
-			if (counter == flag && collision.gameObject.tag == "Untagged")
+			if (counter && collision.gameObject.tag == "Untagged")
 			{
 				UnityEngine.Object.Destroy(collision.gameObject);
 			}

@@ -14,10 +14,8 @@ public class NextLevelScript : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float num = default(float);
-		float num2 = default(float);
-		num = Camera.main.camera.WorldToScreenPoint(new Vector3(0f, 0f, 0f)).x;
-		num2 = Camera.main.camera.WorldToScreenPoint(new Vector3(0f, -3f, 0f)).y;
+		float num = Camera.main.camera.WorldToScreenPoint(new Vector3(0f, 0f, 0f)).x;
+		float num2 = Camera.main.camera.WorldToScreenPoint(new Vector3(0f, -3f, 0f)).y;
 		GUI.Label(new Rect(num, num2, 200f, 50f), "Level finished");
 		if (GUI.Button(new Rect(num, num2 + 50f, 90f, 50f), "Next Level"))
 		{

@@ -24,10 +24,8 @@ public class mainMenuScript : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float num = default(float);
-		float num2 = default(float);
-		num = 130f;
-		num2 = 40f;
+		float num = 130f;
+		float num2 = 40f;
 		GUI.Box(new Rect(50f, 20f, 270f, 240f), "Falling Ball");
 		GUI.Label(new Rect(num, num2, 200f, 50f), "Welcome " + PlayerPrefs.GetString("Game"));
 		if (GUI.Button(new Rect(num, num2 + 40f, 90f, 40f), "Start game!"))
