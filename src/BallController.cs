@@ -13,7 +13,7 @@ public class BallController : MonoBehaviour
 
 	private int points;
 
-	private bool counter;
+	private bool poweredUp;
 
 	private float timer;
 
@@ -21,7 +21,7 @@ public class BallController : MonoBehaviour
 	{
 		points = 0;
 		timer = 0f;
-		counter = false;
+		poweredUp = false;
 	}
 
 	public virtual void Update()
@@ -29,7 +29,7 @@ public class BallController : MonoBehaviour
 		// Difficulty is re-read from PlayerPrefs every frame; BariersGenrate and BackgroundScript read
 		// it in their Start, which may run before this Update.
 		dificulty = PlayerPrefs.GetInt("difficulty");
-		if (!counter)
+		if (!poweredUp)
 		{
 			if (transform.position.y <= 0f)
 			{
@@ -42,7 +42,7 @@ public class BallController : MonoBehaviour
 		}
 		transform.Translate(Vector3.right * Input.GetAxis("Horizontal") * 10f * Time.deltaTime);
 		time += Time.deltaTime;
-		if (counter)
+		if (poweredUp)
 		{
 			timer += Time.deltaTime;
 		}
@@ -51,7 +51,7 @@ public class BallController : MonoBehaviour
 		if (timer > 60f)
 		{
 			timer = 0f;
-			counter = false;
+			poweredUp = false;
 		}
 		// The shown timer is seconds modulo 60, rounded; once it reaches 10 the level ends, e.g.
 		// at 9.6 s it rounds to 10.
@@ -94,13 +94,13 @@ public class BallController : MonoBehaviour
 			if (collision.gameObject.tag == "DestroyPowerUp")
 			{
 				UnityEngine.Object.Destroy(collision.gameObject);
-				counter = true;
+				poweredUp = true;
 				renderer.material = material[2];
 				return;
 			}
 			// Only untagged objects are destroyed while the power-up is active; tagged ones are
 			// left alone.
-			if (counter && collision.gameObject.tag == "Untagged")
+			if (poweredUp && collision.gameObject.tag == "Untagged")
 			{
 				UnityEngine.Object.Destroy(collision.gameObject);
 			}

@@ -65,9 +65,9 @@ public class BariersGenrate : MonoBehaviour
 
 	public virtual void GenerateBarierEasy()
 	{
-		// The upper bound is exclusive, so num is 1, 2 or 3, one per prefab.
-		int num = UnityEngine.Random.Range(1, 4);
-		if (num == 1)
+		// The upper bound is exclusive, so choice is 1, 2 or 3, one per prefab.
+		int choice = UnityEngine.Random.Range(1, 4);
+		if (choice == 1)
 		{
 			tempbarier = (GameObject)UnityEngine.Object.Instantiate(BarierEasy1, transform.position, transform.rotation);
 			Vector3 position = tempbarier.gameObject.transform.position;
@@ -79,7 +79,7 @@ public class BariersGenrate : MonoBehaviour
 			position.z = 5f;
 			tempbarier.gameObject.transform.position = position;
 		}
-		else if (num == 2)
+		else if (choice == 2)
 		{
 			tempbarier = (GameObject)UnityEngine.Object.Instantiate(BarierEasy2, transform.position, transform.rotation);
 			Vector3 position = tempbarier.gameObject.transform.position;
@@ -101,9 +101,9 @@ public class BariersGenrate : MonoBehaviour
 
 	public virtual void GenerateBarier()
 	{
-		int num = UnityEngine.Random.Range(1, 4);
-		MonoBehaviour.print(num);
-		if (num == 1)
+		int choice = UnityEngine.Random.Range(1, 4);
+		MonoBehaviour.print(choice);
+		if (choice == 1)
 		{
 			tempbarier = (GameObject)UnityEngine.Object.Instantiate(Barier1, transform.position, transform.rotation);
 			Vector3 position = tempbarier.gameObject.transform.position;
@@ -112,7 +112,7 @@ public class BariersGenrate : MonoBehaviour
 			position.z = 0f;
 			tempbarier.gameObject.transform.position = position;
 		}
-		else if (num == 2)
+		else if (choice == 2)
 		{
 			tempbarier = (GameObject)UnityEngine.Object.Instantiate(Barier2, transform.position, transform.rotation);
 			Vector3 position = tempbarier.gameObject.transform.position;
@@ -134,9 +134,9 @@ public class BariersGenrate : MonoBehaviour
 
 	public virtual void GenerateBarierHard()
 	{
-		int num = UnityEngine.Random.Range(1, 4);
-		MonoBehaviour.print(num);
-		if (num == 1)
+		int choice = UnityEngine.Random.Range(1, 4);
+		MonoBehaviour.print(choice);
+		if (choice == 1)
 		{
 			tempbarier = (GameObject)UnityEngine.Object.Instantiate(BarierHard1, transform.position, transform.rotation);
 			Vector3 position = tempbarier.gameObject.transform.position;
@@ -145,7 +145,7 @@ public class BariersGenrate : MonoBehaviour
 			position.z = 0f;
 			tempbarier.gameObject.transform.position = position;
 		}
-		else if (num == 2)
+		else if (choice == 2)
 		{
 			tempbarier = (GameObject)UnityEngine.Object.Instantiate(BarierHard2, transform.position, transform.rotation);
 			Vector3 position = tempbarier.gameObject.transform.position;

@@ -35,12 +35,12 @@ public class GameOverScript : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		GUI.skin = skin;
-		float num = 100f;
-		float num2 = 50f;
+		float x = 100f;
+		float y = 50f;
 		GUI.Box(new Rect(50f, 20f, 270f, 240f), string.Empty);
-		GUI.Label(new Rect(num, num2, 80f, 50f), "Game Over!");
-		GUI.Label(new Rect(num, num2 + 30f, 150f, 40f), "Your Score was: " + PlayerPrefs.GetInt("score"));
-		if (GUI.Button(new Rect(num, num2 + 70f, 130f, 50f), "Go To Main Manu"))
+		GUI.Label(new Rect(x, y, 80f, 50f), "Game Over!");
+		GUI.Label(new Rect(x, y + 30f, 150f, 40f), "Your Score was: " + PlayerPrefs.GetInt("score"));
+		if (GUI.Button(new Rect(x, y + 70f, 130f, 50f), "Go To Main Manu"))
 		{
 			Application.LoadLevel(1);
 		}

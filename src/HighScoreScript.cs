@@ -21,17 +21,17 @@ public class HighScoreScript : MonoBehaviour
 		GUI.skin = GuiSkin;
 		// The label is anchored to world points converted to screen space, so it follows the
 		// camera.
-		float num = Camera.main.camera.WorldToScreenPoint(new Vector3(-3f, 0f, 0f)).x;
-		float num2 = Camera.main.camera.WorldToScreenPoint(new Vector3(0f, -4f, 0f)).y;
-		GUI.Label(new Rect(num, num2, 80f, 50f), "High Scores for " + PlayerPrefs.GetString("Game"));
+		float x = Camera.main.camera.WorldToScreenPoint(new Vector3(-3f, 0f, 0f)).x;
+		float y = Camera.main.camera.WorldToScreenPoint(new Vector3(0f, -4f, 0f)).y;
+		GUI.Label(new Rect(x, y, 80f, 50f), "High Scores for " + PlayerPrefs.GetString("Game"));
 		for (int i = 0; i < Highscore.Length; i++)
 		{
-			num2 += 30f;
+			y += 30f;
 			// Highscore holds slot indices; the shown rank is index + 1, e.g. index 0 prints as
 			// "High Score 1".
-			GUI.Label(new Rect(num, num2, 200f, 50f), "High Score " + (Highscore[i] + 1) + ": " + PlayerPrefs.GetInt("save" + PlayerPrefs.GetString("Game") + Highscore[i]).ToString());
+			GUI.Label(new Rect(x, y, 200f, 50f), "High Score " + (Highscore[i] + 1) + ": " + PlayerPrefs.GetInt("save" + PlayerPrefs.GetString("Game") + Highscore[i]).ToString());
 		}
-		if (GUI.Button(new Rect(num, num2 + 50f, 110f, 50f), "Go To Main Manu"))
+		if (GUI.Button(new Rect(x, y + 50f, 110f, 50f), "Go To Main Manu"))
 		{
 			Application.LoadLevel(1);
 		}

@@ -14,10 +14,10 @@ public class NextLevelScript : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float num = Camera.main.camera.WorldToScreenPoint(new Vector3(0f, 0f, 0f)).x;
-		float num2 = Camera.main.camera.WorldToScreenPoint(new Vector3(0f, -3f, 0f)).y;
-		GUI.Label(new Rect(num, num2, 200f, 50f), "Level finished");
-		if (GUI.Button(new Rect(num, num2 + 50f, 90f, 50f), "Next Level"))
+		float x = Camera.main.camera.WorldToScreenPoint(new Vector3(0f, 0f, 0f)).x;
+		float y = Camera.main.camera.WorldToScreenPoint(new Vector3(0f, -3f, 0f)).y;
+		GUI.Label(new Rect(x, y, 200f, 50f), "Level finished");
+		if (GUI.Button(new Rect(x, y + 50f, 90f, 50f), "Next Level"))
 		{
 			// Difficulty 0 moves to 1 at speed 120; any other value moves to 2 at speed 130, so
 			// hard replays as hard.

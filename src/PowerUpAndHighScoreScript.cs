@@ -25,8 +25,8 @@ public class PowerUpAndHighScoreScript : MonoBehaviour
 	{
 		// About one frame in 300 spawns a point pickup and one in 500 a power-up, so the rate
 		// depends on frame rate.
-		int num = UnityEngine.Random.Range(0, 300);
-		if (num == 1)
+		int roll = UnityEngine.Random.Range(0, 300);
+		if (roll == 1)
 		{
 			Rigidbody point = (Rigidbody)UnityEngine.Object.Instantiate(Points, transform.position, transform.rotation);
 			Vector3 position = point.gameObject.transform.position;
@@ -40,8 +40,8 @@ public class PowerUpAndHighScoreScript : MonoBehaviour
 			rotation.y = 180f;
 			point.gameObject.transform.rotation = rotation;
 		}
-		num = UnityEngine.Random.Range(0, 500);
-		if (num == 20)
+		roll = UnityEngine.Random.Range(0, 500);
+		if (roll == 20)
 		{
 			Rigidbody powerup = (Rigidbody)UnityEngine.Object.Instantiate(Powerup, transform.position, transform.rotation);
 			Vector3 position2 = powerup.gameObject.transform.position;

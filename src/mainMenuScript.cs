@@ -24,22 +24,22 @@ public class mainMenuScript : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float num = 130f;
-		float num2 = 40f;
+		float x = 130f;
+		float y = 40f;
 		GUI.Box(new Rect(50f, 20f, 270f, 240f), "Falling Ball");
-		GUI.Label(new Rect(num, num2, 200f, 50f), "Welcome " + PlayerPrefs.GetString("Game"));
-		if (GUI.Button(new Rect(num, num2 + 40f, 90f, 40f), "Start game!"))
+		GUI.Label(new Rect(x, y, 200f, 50f), "Welcome " + PlayerPrefs.GetString("Game"));
+		if (GUI.Button(new Rect(x, y + 40f, 90f, 40f), "Start game!"))
 		{
 			// Start always begins on easy at speed 100; NextLevelScript raises both later.
 			PlayerPrefs.SetInt("difficulty", 0);
 			PlayerPrefs.SetInt("speed", 100);
 			Application.LoadLevel(3);
 		}
-		if (GUI.Button(new Rect(num, num2 + 80f, 90f, 40f), "High Scores"))
+		if (GUI.Button(new Rect(x, y + 80f, 90f, 40f), "High Scores"))
 		{
 			Application.LoadLevel(2);
 		}
-		if (GUI.Button(new Rect(num, num2 + 120f, 90f, 40f), "Quit"))
+		if (GUI.Button(new Rect(x, y + 120f, 90f, 40f), "Quit"))
 		{
 			Application.Quit();
 		}
